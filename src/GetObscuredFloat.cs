@@ -7,9 +7,9 @@ public class GetObscuredFloat : MonoBehaviour {
 	public string key;
 	
 	/// <summary>
-	/// Reads the float saved under key through ObscuredPrefs.
+	/// Reads the float saved under key through ObscuredPrefs into var.
 	/// </summary>
 	void Start () {
-        float _retrievedValue = ObscuredPrefs.GetFloat(key);
+        var = ObscuredPrefs.GetFloat(key);
     }
 }

@@ -7,7 +7,7 @@ public class GetObscuretInt : MonoBehaviour {
 	public string key;
 	
 	void Start () {
-		// Reads the int saved under key through ObscuredPrefs.
-		int _retrievedValue = ObscuredPrefs.GetInt(key);
+		// Reads the int saved under key through ObscuredPrefs into var.
+		var = ObscuredPrefs.GetInt(key);
     }
 }

@@ -13,7 +13,7 @@ public class myResetCoinsJumpScript : MonoBehaviour
 
     /// <summary>
     /// The arrays must be at least as long as the child count. Positions are taken only on the
-    /// first enable; later enables only reactivate the coins.
+    /// first enable; later enables reactivate the coins and MoveBack returns them to those positions.
     /// </summary>
     private void OnEnable()
     {
@@ -35,6 +35,7 @@ public class myResetCoinsJumpScript : MonoBehaviour
             }
         }
 
+        if (GetPosBool == true) { MoveBack(); }
         GetPosBool = true;
     }
 
