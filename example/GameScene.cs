@@ -103,9 +103,9 @@ public static partial class Scenes
         cam.transform.position = new Vector3(0f, 0f, -10f);
         var fill = cam.AddComponent<CameraFillSpriteScript>();
         fill.CameraGO = cam.AddComponent<Camera>();
-        fill.HD1280x270 = 5f;
-        fill.WXGA1280x800 = 5.4f;
-        fill.Tablet3x2 = 6f;
+        fill.HD1280x270 = 4.5f;
+        fill.WXGA1280x800 = 4.8f;
+        fill.Tablet3x2 = 5.2f;
         var camMotor = cam.AddComponent<CameraMotorScript>();
         camMotor.XRexStartTravelTime = camMotor.RexStartWaitTime = camMotor.XRexGoBackTravelTime = 1f;
         camMotor.GameObject_Player = runner;

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
+using System;
 using EasyMobile;
+using Ez.Ads;
 using Ez.DataManager;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,10 +11,10 @@ using Xunit;
 /// <summary>The rules, branches and error paths that the jobs rest on.</summary>
 public class RuleTests
 {
-    static Play RunAndCrash(Play p = null, string start = "click Menu OnClickStart")
+    static Play RunAndCrash(Play p = null, string start = "click Menu OnClickStart", float seconds = 3.5f)
     {
         p ??= new Play();
-        p.Do(start, "wait 3.5");
+        p.Do(start, FormattableString.Invariant($"wait {seconds}"));
         p.Crash();
         return p;
     }
@@ -36,15 +38,23 @@ public class RuleTests
     [Fact]
     public void InterstitialShowsOnEverySecondFinishedRunAndNeverWithAdsRemoved()
     {
-        var p = RunAndCrash();
-        var shown = new bool[6];
-        for (int run = 0; run < shown.Length; run++)
+        // Each of the four ways through the end of a run (new best or not, video loaded or not)
+        // shows the interstitial when its turn comes.
+        (float seconds, bool best, bool loaded, bool shown)[] runs =
         {
-            if (run > 0) RunAndCrash(p, "click Menu OnClickFinalRestart");
-            if (run == 4) InAppPurchasing.CompletePurchase("premium_product");
-            shown[run] = p.Do("click Menu OnClickResuSkip").Contains("interstitial");
+            (3.5f, true, true, false), (4f, true, true, true), (3f, false, true, false), (3f, false, true, true),
+            (5f, true, false, false), (5.5f, true, false, true), (3f, false, false, false), (3f, false, false, true),
+            (6f, true, true, false), (6.5f, true, true, false), (3f, false, true, false),
+        };
+        var p = new Play();
+        for (int run = 0; run < runs.Length; run++)
+        {
+            EzAds.Instance.rewardedVideoLoaded = runs[run].loaded;
+            if (run == 9) InAppPurchasing.CompletePurchase("premium_product");
+            RunAndCrash(p, run == 0 ? "click Menu OnClickStart" : "click Menu OnClickFinalRestart", runs[run].seconds);
+            bool shown = p.Do("click Menu OnClickResuSkip").Contains("interstitial");
+            Assert.Equal((run, runs[run].best, runs[run].loaded, runs[run].shown), (run, Play.Active("NewBestText"), Play.Active("Button_DoubleCoins"), shown));
         }
-        Assert.Equal(new[] { false, true, false, true, false, false }, shown);
     }
 
     [Fact]

@@ -210,6 +210,7 @@ public class RunTests
         Assert.Contains("MyGlob_COINS\tint\t116", Play.SavedText);
         p.Do("click Menu OnClickFinalHome");
         Assert.True(Play.Active("Panel_TapToStart") && !Play.Active("Final_Panel"));
+        new Play("Boot", keepSaves: true).Do("wait 2.1");
         Assert.Equal($"{distance:#,##0} m", Play.Text("BestScoreText"));
     }
 }

@@ -95,7 +95,14 @@ public class WorldTests
     public void CameraSizeFollowsAspectBackgroundScrollsAndShadowAndMagnetFollow()
     {
         var p = new Play();
-        Assert.Equal(5f, Play.Get<Camera>("Camera").orthographicSize);
+        var camera = Play.Get<Camera>("Camera");
+        Assert.Equal(4.5f, camera.orthographicSize);
+        foreach (var (aspect, size) in new[] { (1.5f, 5.2f), (1.6f, 4.8f) })
+        {
+            camera.aspect = aspect;
+            p.Do("click Camera Start");
+            Assert.Equal(size, camera.orthographicSize);
+        }
         p.Do("click Menu OnClickStart", "click RexSpawner StopSpawner", "wait 5");
         Assert.InRange(Play.Runner.x - At("Shadow").x, 0f, 0.2f);
         var bg = Play.Get<myBackgroundScrollingParallax>("Background");
