@@ -74,15 +74,16 @@ namespace UnityEngine
                 body.transform.position += (Vector3)(body.velocity * dt);
             }
             var all = Engine.Live<Collider2D>();
+            var bodies = all.ConvertAll(c => c.Body);
             touching.RemoveWhere(p => !Live(p.Item1) || !Live(p.Item2));
             for (int i = 0; i < all.Count; i++)
             {
                 var a = all[i];
-                if (a.Body is null) continue;
+                if (bodies[i] is null) continue;
                 for (int j = 0; j < all.Count; j++)
                 {
                     var b = all[j];
-                    if (b.gameObject == a.gameObject || (!(b.Body is null) && j < i) || !Live(a) || !Live(b)) continue;
+                    if (b.gameObject == a.gameObject || (!(bodies[j] is null) && j < i) || !Live(a) || !Live(b)) continue;
                     bool trigger = a.isTrigger || b.isTrigger;
                     if (!Overlap(a, b, trigger ? 0f : 0.001f))
                     {
@@ -97,7 +98,7 @@ namespace UnityEngine
                         if (Live(b)) b.gameObject.SendMessage("OnTriggerEnter2D", a);
                         continue;
                     }
-                    var body = a.Body;
+                    var body = bodies[i];
                     float sink = b.Max(true) - a.Min(true);
                     if (sink > 0f) body.transform.position += new Vector3(0f, sink);
                     if (body.velocity.y < 0f) body.velocity.y = 0f;
