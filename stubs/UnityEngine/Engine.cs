@@ -20,7 +20,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static bool building;
-        static readonly List<(Object obj, double due)> doomed = new List<(Object, double)>();
+        static readonly List<(GameObject obj, double due)> doomed = new List<(GameObject, double)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static (string name, AsyncOperation op)? pending;
         static double fixedTime;
@@ -106,8 +106,7 @@ namespace UnityEngine
             foreach (var d in doomed.Where(d => d.due <= Time.now + 1e-9).ToList())
             {
                 doomed.Remove(d);
-                if (d.obj is GameObject g) DestroyNow(g);
-                else if (Object.Alive(d.obj)) { d.obj.destroyed = true; ((Component)d.obj).gameObject.components.Remove((Component)d.obj); }
+                DestroyNow(d.obj);
             }
         }
 
@@ -146,7 +145,7 @@ namespace UnityEngine
                 if (c.gameObject.active) Activate(c.gameObject, on);
         }
 
-        internal static void Destroy(Object obj, float t)
+        internal static void Destroy(GameObject obj, float t)
         {
             if (!(obj is null)) doomed.Add((obj, Time.now + t));
         }

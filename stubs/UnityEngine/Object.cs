@@ -20,7 +20,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Engine.Clone(original, position);
-        public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
+        public static void Destroy(GameObject obj, float t = 0f) => Engine.Destroy(obj, t);
         public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).keep = true;
     }
 
