@@ -267,6 +267,7 @@ public static partial class Scenes
         menu.myPlayerColliderScript = hits;
         menu.PoolySp_RexSpawner = rexSpawner;
         menu.PoolySp_PowersSpawner = powersSpawner;
+        menu.myLevelGenerator = level;
         menu.RexSpDelay = 5f;
         menu.PowersSpDelay = 8f;
         menu.ResuRexSpDelay = 3f;

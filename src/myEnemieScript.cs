@@ -8,9 +8,9 @@ public class myEnemieScript : MonoBehaviour
 
 	/// <summary>
 	/// Expects the Animator on the first child and the AudioSource on this object. The attack plays
-	/// once, DelayTimeToPlay seconds after the object starts.
+	/// once, DelayTimeToPlay seconds after each time the object is enabled, so a reused enemy attacks too.
 	/// </summary>
-	private void Start()
+	private void OnEnable()
 	{
 		Transform child = transform.GetChild(0);
 		Animator_Dino = transform.GetChild(0).GetComponent<Animator>();

@@ -13,6 +13,12 @@ public class myLevelGenerator : MonoBehaviour
 	public float GeneratorJumpForward;
 	public bool IsGameStarted;
 	public bool FinishedSpawning;
+	private Vector3 StartPosition;
+
+	public void Awake()
+	{
+		StartPosition = transform.position;
+	}
     
 	public void LevelSp_ON()
 	{
@@ -46,5 +52,13 @@ public class myLevelGenerator : MonoBehaviour
 		transform.position = new Vector3(transform.position.x + GeneratorJumpForward, 0f, 0f);
 		FinishedSpawning = true;
         PoolySpawner_LevelGen.StopSpawn(true);
+	}
+
+	public void ResetGenerator()
+	{
+		// A new run meets its chunks from the start again.
+		transform.position = StartPosition;
+		FinishedSpawning = true;
+		PoolySpawner_LevelGen.StopSpawn(true);
 	}
 }

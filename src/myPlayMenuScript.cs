@@ -50,6 +50,7 @@ public class myPlayMenuScript : MonoBehaviour
     public myAdsMotorScript myAdsMotorScript;
     public myStoreScript myStoreScript;
     public myPlayerColliderScript myPlayerColliderScript;
+    public myLevelGenerator myLevelGenerator;
 
     public PoolySpawner PoolySp_RexSpawner;
     public PoolySpawner PoolySp_PowersSpawner;
@@ -766,6 +767,7 @@ public class myPlayMenuScript : MonoBehaviour
         myHaunterMotorScript.ResetHaunter();
         CameraMotorScript.ResetCamera();
         myPlayerMotorScript.ResetPlayer();
+        myLevelGenerator.ResetGenerator();
 
 
         Panel_PlayMode.SetActive(false);

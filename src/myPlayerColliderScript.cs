@@ -89,9 +89,8 @@ public class myPlayerColliderScript : MonoBehaviour
             CoinMagnetAS.Play();
             Instantiate(CoinMagnetPS);
             CollidedGO.SetActive(false);
-            // The magnet clears invincibility, so picking it up ends any invincibility that is
-            // still running from a shield or boost.
-            ImInvincible = false;
+            // The magnet clears invincibility, unless a shield or a boost is still on.
+            ImInvincible = ShieldGO.activeSelf || BoostGO.activeSelf;
             CoinMagnetGO.SetActive(true);
             MyPowerLevel = Ez.DataManager.EzDataManager.Instance.MyGlob_POWER_COINMAGNET;
             MyPowerString = "magnet";
@@ -161,10 +160,11 @@ public class myPlayerColliderScript : MonoBehaviour
 
     public IEnumerator WaitPowerTime()
     {
-        yield return new WaitForSeconds(this.MyPowerDurationTime);
-        // MyPowerString is read when the timer ends, so a newer pickup can change which power this
+        // The power is read when the timer starts, so a newer pickup cannot change which power this
         // timer switches off.
-        switch (this.MyPowerString)
+        string power = this.MyPowerString;
+        yield return new WaitForSeconds(this.MyPowerDurationTime);
+        switch (power)
         {
             case "shield":
                 this.ShieldGO.SetActive(false);
@@ -185,12 +185,12 @@ public class myPlayerColliderScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Invincibility lasts 2 seconds after the power ends. This also runs after a magnet ends,
-    /// where it clears invincibility in the same way.
+    /// Invincibility lasts 2 seconds after the power ends, unless a shield or a boost is still on.
+    /// This also runs after a magnet ends.
     /// </summary>
     public IEnumerator WaitExtra(){
         yield return new WaitForSeconds(2f);
-        this.ImInvincible = false;
+        this.ImInvincible = this.ShieldGO.activeSelf || this.BoostGO.activeSelf;
     }
 
     public void OnResurect()
@@ -200,10 +200,11 @@ public class myPlayerColliderScript : MonoBehaviour
     }
 
 	/// <summary>
-	/// Resets the run state. The power timer coroutines are not stopped here.
+	/// Resets the run state and stops the power timers.
 	/// </summary>
 	public void OnReset()
 	{
+		StopAllCoroutines();
 		this.ImInvincible = false;
 		this.ImDead = false;
 		ShieldAS.Stop();

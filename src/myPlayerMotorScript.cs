@@ -340,17 +340,17 @@ public class myPlayerMotorScript : MonoBehaviour
     //Al caer al piso - Alternar en condicion
     public void OnCollisionEnter2D(Collision2D collision)
     {
-        // While a head-start is active, landing does not re-enable the buttons or clear IsJumping.
+        // A landing always ends the jump; while a head-start is active the buttons stay hidden.
         if (collision.collider.tag == "Ground")
         {
+            TheAnimator.SetBool("Jump", false);
+            Rigidbody2D_TheGoatFather.gravityScale = GravityScale;
+            IsJumping = false;
+            AudioSource_PlayerSound.Stop();
             if (!HeadstartBool)
             {
-                TheAnimator.SetBool("Jump", false);
                 B_Jump.SetActive(true);
                 B_Slide.SetActive(true);
-                Rigidbody2D_TheGoatFather.gravityScale = GravityScale;
-                IsJumping = false;
-                AudioSource_PlayerSound.Stop();
             }
         }
     }
@@ -440,6 +440,10 @@ public class myPlayerMotorScript : MonoBehaviour
         IsSliding = false;
         IsStopped = false;
         HeadstartBool = false;
+        // The last run's timers and fall gravity end here, so they cannot reach the next run.
+        StopAllCoroutines();
+        CancelInvoke();
+        Rigidbody2D_TheGoatFather.gravityScale = GravityScale;
         AudioSource_PlayerSound.Stop();
         HeadstartGO.SetActive(false);
         Dust_PS.SetActive(false);

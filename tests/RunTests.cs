@@ -119,6 +119,39 @@ public class RunTests
     }
 
     [Fact]
+    public void EachPowerEndsOnItsOwnTimeAndInvincibilityStaysWhileAShieldOrBoostIsOn()
+    {
+        var p = new Play();
+        Play.Data.MyGlob_POWER_SHIELD = 1;
+        Play.Data.MyGlob_POWER_BOOST = 3;
+        p.Do("click Menu OnClickStart", "click PowersSpawner PowersSp_OFF", "wait 3.5");
+        Play.Spawn("Shield", 2f, 1.7f);
+        p.Do("wait 6");
+        Play.Spawn("Boost", 2f, 1.7f);
+        p.Do("wait 3");
+        Play.Spawn("Magnet", 2f, 1.7f);
+        p.Do("wait 0.5");
+        Assert.True(Play.Motor.IsNitro && Play.Hits.ImInvincible && !Play.Active("ShieldOn"));
+        p.Do("wait 2");
+        Assert.True(Play.Hits.ImInvincible);
+        p.Do("wait 4.5");
+        Assert.True(Play.Motor.IsNitro && !Play.Motor.IsDead);
+        p.Do("wait 0.5");
+        Assert.False(Play.Motor.IsNitro);
+    }
+
+    [Fact]
+    public void AJumpDuringTheHeadStartLandsSoTheJumpAfterItWorks()
+    {
+        var p = new Play();
+        Play.Data.MyGlob_COINS = 2000;
+        p.Do("click Menu OnClickStart", "click Runner OnClickHeadStart", "wait 4", "press Up", "wait 0.5");
+        Assert.False(Play.Motor.IsJumping || Play.Active("B_Jump"));
+        p.Do("wait 11.5", "press Up", "wait 0.2");
+        Assert.True(Play.Runner.y > -1f);
+    }
+
+    [Fact]
     public void HeadStartCostsCoinsRunsNitroForTenPlusLevelSecondsThenPowersSpawnAgain()
     {
         var p = new Play();
@@ -159,6 +192,23 @@ public class RunTests
         p.Do("wait 3.5", "click Menu OnClickPause", "click Menu OnClickPauseMainMenu");
         Assert.True(Play.Active("Panel_TapToStart") && !Play.Active("Panel_PlayMode"));
         Assert.Equal("Menu", Play.Get<AudioSource>("Menu").clip.name);
+    }
+
+    [Fact]
+    public void RestartLeavesNoChunkPlaceTimerOrFallGravityOfTheRunBefore()
+    {
+        var p = new Play();
+        Play.Data.MyGlob_COINS = 3000;
+        // Run 1 passes two chunks in a head-start; run 2 picks a shield and restarts mid-fall.
+        p.Do("click Menu OnClickStart", "click Runner OnClickHeadStart", "wait 4", "click Menu OnClickPause", "click Menu OnClickPauseRestart", "wait 3.5");
+        Play.Spawn("Shield", 0f, 0f);
+        p.Do("wait 0.1", "press Up", "wait 0.5");
+        Assert.True(Play.Hits.ImInvincible && Play.Get<Rigidbody2D>("Runner").gravityScale == Play.Motor.FallMultiplier);
+        p.Do("click Menu OnClickPause", "click Menu OnClickPauseRestart", "click Runner OnClickHeadStart", "wait 3.5");
+        Assert.Equal(10f, Assert.Single(Play.Clones("CoinsRow").Concat(Play.Clones("CoinsArc"))).transform.position.x);
+        p.Do("wait 9");
+        Assert.True(Play.Motor.IsNitro && Play.Hits.ImInvincible);
+        Assert.Equal(3f, Play.Get<Rigidbody2D>("Runner").gravityScale);
     }
 
     [Fact]

@@ -92,6 +92,18 @@ public class WorldTests
     }
 
     [Fact]
+    public void AnEnemyThatThePoolSpawnsAgainAttacksAgain()
+    {
+        var p = new Play();
+        var enemy = Play.Spawn("EnemyDino", 5f, 0f);
+        p.Do("wait 0.6");
+        Pooly.DespawnAllClones();
+        Assert.Same(enemy, Play.Spawn("EnemyDino", 5f, 0f));
+        p.Do("wait 0.6");
+        Assert.Equal(2, enemy.transform.GetChild(0).GetComponent<Animator>().Asked.Count(a => a == "SetTrigger Attack"));
+    }
+
+    [Fact]
     public void CameraSizeFollowsAspectBackgroundScrollsAndShadowAndMagnetFollow()
     {
         var p = new Play();
