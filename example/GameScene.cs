@@ -107,7 +107,9 @@ public static partial class Scenes
         fill.WXGA1280x800 = 4.8f;
         fill.Tablet3x2 = 5.2f;
         var camMotor = cam.AddComponent<CameraMotorScript>();
-        camMotor.XRexStartTravelTime = camMotor.RexStartWaitTime = camMotor.XRexGoBackTravelTime = 1f;
+        camMotor.XRexStartTravelTime = 1f;
+        camMotor.RexStartWaitTime = 1f;
+        camMotor.XRexGoBackTravelTime = 1f;
         camMotor.GameObject_Player = runner;
         camMotor.XOffset = 5f;
         camMotor.Cam_RexPos = Go("CamRexPos", null, -10f, 0f).transform;
@@ -199,7 +201,8 @@ public static partial class Scenes
         level.PlayerTransform = runner.transform;
         level.PoolySpawner_LevelGen = Spawner("LevelSpawner", level.gameObject, 10f, -2f, "Levels", 1f, row, arc);
         level.GeneratorJumpForward = 15f;
-        level.IsGameStarted = level.FinishedSpawning = true;
+        level.IsGameStarted = true;
+        level.FinishedSpawning = true;
         level.PoolySpawner_LevelGen.Spawned += level.OnSpawned;
         var levelZ = Go("LevelGeneratorZ").AddComponent<LevelGeneratorScript>();
         levelZ.transform.position = new Vector3(0f, 0f, -1f);
@@ -256,9 +259,13 @@ public static partial class Scenes
         menu.Panel_Resurrect = Panel("Panel_Resurrect", ui);
         menu.MenuBG = Panel("MenuBG", ui);
         menu.Audio_Main = menu.gameObject.AddComponent<AudioSource>();
-        menu.Audio_Main.clip = menu.MenuClip = Clip("Menu");
+        menu.MenuClip = Clip("Menu");
+        menu.Audio_Main.clip = menu.MenuClip;
         menu.RunClip = Clip("Run");
-        (menu.Spine_PlayableGoat, menu.Spine_PlayableHuman, menu.Spine_PlayableBiker, menu.Spine_PlayableDino) = (play[0], play[1], play[2], play[3]);
+        menu.Spine_PlayableGoat = play[0];
+        menu.Spine_PlayableHuman = play[1];
+        menu.Spine_PlayableBiker = play[2];
+        menu.Spine_PlayableDino = play[3];
         menu.myPlayerMotorScript = motor;
         menu.CameraMotorScript = camMotor;
         menu.myHaunterMotorScript = haunter;
@@ -290,7 +297,6 @@ public static partial class Scenes
         menu.Button_Headstart = Go("Button_Headstart", playMode);
         menu.Panel_CountDown = Panel("Panel_CountDown", ui);
         menu.Exit_Panel = Panel("Exit_Panel", ui);
-        menu.LeaderboardName = "myLeader";
         menu.URLmyGamesAndroid = "https://play.google.com/store/apps";
         menu.URLmyGamesIos = "https://apps.apple.com";
         menu.Url_youtube = "https://www.youtube.com";
@@ -398,7 +404,8 @@ public static partial class Scenes
         powers.ButtonBoostGO = Row("Boost", out powers.SpriteBoostGO, out powers.DescBoostGO, out powers.PriceBoostGO);
         powers.ButtonCoinGO = Row("Coin", out powers.SpriteCoinMGO, out powers.DescCoinMGO, out powers.PriceCoinMGO);
         powers.MenuCoinsText = menuCoins;
-        powers.AudioSGO = powers.AudioSource_wrong = sound;
+        powers.AudioSGO = sound;
+        powers.AudioSource_wrong = sound;
         powers.AudioClip = cash;
         powers.AudioClip_wrong = wrong;
         powers.Animator_CurrencyHolder = currencyAnimator;
@@ -414,26 +421,43 @@ public static partial class Scenes
         for (int i = 0; i < Characters.Length; i++)
         {
             var id = Characters[i];
-            var c = carousel.ArrayCharacters[i] = Panel(id, menu.Panel_Players);
+            var c = Panel(id, menu.Panel_Players);
+            carousel.ArrayCharacters[i] = c;
             var label = Txt(id + "_Button", c);
             if (i == 0)
             {
                 var free = c.AddComponent<myCharactersFreeScript>();
-                (free.CharPlayText, free.myPlayMenuScript, free.MyPlayerNameToSet) = (label, menu, id);
+                free.CharPlayText = label;
+                free.myPlayMenuScript = menu;
+                free.MyPlayerNameToSet = id;
             }
             else if (i == 9 || i == 19 || i == 27)
             {
                 var shop = c.AddComponent<myCharactersStoreScript>();
-                (shop.ImZombie, shop.ImBiker, shop.ImCera) = (i == 9, i == 19, i == 27);
-                (shop.myStoreScript, shop.myPlayMenuScript, shop.CharPlayButtonText, shop.MyPlayerNameToSet) = (store, menu, label, id);
+                shop.ImZombie = i == 9;
+                shop.ImBiker = i == 19;
+                shop.ImCera = i == 27;
+                shop.myStoreScript = store;
+                shop.myPlayMenuScript = menu;
+                shop.CharPlayButtonText = label;
+                shop.MyPlayerNameToSet = id;
             }
             else
             {
                 var buy = c.AddComponent<myCharactersScript>();
                 buy.MyGlobForThisCharacter = "MyGlob_" + (i < 9 ? "GOAT_" : i < 19 ? "HUMAN_" : "DINO_") + id.Substring(3).ToUpperInvariant();
-                (buy.ThisCharButtonText, buy.CoinsText, buy.ThisCharPrice, buy.MyPlayerIsName) = (label, menuCoins, 5000 * (1 + i / 10), id);
-                (buy.AudioSourceGO, buy.AudioClipCashGO, buy.AudioClipWrong) = (sound, cash, wrong);
-                (buy.myStoreScript, buy.myPlayMenuScript, buy.Animator_CurrencyHolder, buy.InfoPanel, buy.InfoText) = (store, menu, currencyAnimator, info, infoText);
+                buy.ThisCharButtonText = label;
+                buy.CoinsText = menuCoins;
+                buy.ThisCharPrice = 5000 * (1 + i / 10);
+                buy.MyPlayerIsName = id;
+                buy.AudioSourceGO = sound;
+                buy.AudioClipCashGO = cash;
+                buy.AudioClipWrong = wrong;
+                buy.myStoreScript = store;
+                buy.myPlayMenuScript = menu;
+                buy.Animator_CurrencyHolder = currencyAnimator;
+                buy.InfoPanel = info;
+                buy.InfoText = infoText;
             }
         }
 
@@ -444,15 +468,11 @@ public static partial class Scenes
         settings.SoundsCheck = Go("SoundsCheck", menu.Panel_Settings);
 
         var board = Panel("Panel_Leaderboard", ui).AddComponent<myLeaderboard>();
-        board.ArrayAvatarsGO = new[] { Go("Avatar", board.gameObject).AddComponent<RawImage>() };
-        board.ArrayNamesGO = new[] { Txt("Name", board.gameObject) };
-        board.ArrayTextScoreData = new[] { Txt("ScoreData", board.gameObject) };
         board.ArrayUsers = new string[1];
         board.Text_LeaderboardName = Txt("LeaderboardName", board.gameObject);
         board.Text_MyRank = Txt("MyRank", board.gameObject);
         board.Text_MyName = Txt("MyName", board.gameObject);
         board.Text_MyScore = Txt("MyScore", board.gameObject);
-        board.RawImage_I_MePhoto = Go("MyPhoto", board.gameObject).AddComponent<RawImage>();
 
         var click = Go("ButtonSound").AddComponent<myPlaySoundScript>();
         click.AudioSourceGO = sound;

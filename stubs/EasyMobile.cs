@@ -28,7 +28,6 @@ namespace EasyMobile
         public static void ReportScore(long score, string leaderboardName, Action<bool> callback)
         {
             if (initialized && (!best.TryGetValue(leaderboardName, out var b) || score > b)) best[leaderboardName] = score;
-            callback?.Invoke(initialized);
         }
 
         public static void ShowLeaderboardUI(string leaderboardName)

@@ -83,14 +83,7 @@ namespace Ez.Pooly
 
     public class PoolyDespawner : MonoBehaviour
     {
-        bool timing;
-
-        public void StartTimer(float seconds)
-        {
-            if (timing) return;
-            timing = true;
-            StartCoroutine(Despawn(seconds));
-        }
+        public void StartTimer(float seconds) => StartCoroutine(Despawn(seconds));
 
         IEnumerator Despawn(float seconds)
         {
@@ -98,6 +91,5 @@ namespace Ez.Pooly
             gameObject.SetActive(false);
         }
 
-        void OnDisable() => timing = false;
     }
 }

@@ -41,8 +41,6 @@ public static class LeanTween
     {
         foreach (var d in tweens.ToList())
         {
-            if (!tweens.Contains(d)) continue;
-            if (d.target == null) { tweens.Remove(d); continue; }
             d.elapsed += dt;
             var end = d.follow is null ? d.to : d.follow.position;
             var p = d.elapsed >= d.time ? end : d.from + (end - d.from) * (d.elapsed / d.time);

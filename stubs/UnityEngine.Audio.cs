@@ -19,7 +19,6 @@ namespace UnityEngine.Audio
 
     public class AudioMixerSnapshot : Object
     {
-        public List<string> Asked = new List<string>();
-        public void TransitionTo(float timeToReach) => Asked.Add("TransitionTo");
+        public void TransitionTo(float timeToReach) { }
     }
 }

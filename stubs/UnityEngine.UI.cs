@@ -19,7 +19,6 @@ namespace UnityEngine.UI
 
     public class RawImage : Graphic
     {
-        public Texture texture;
     }
 
     public class Button : Behaviour

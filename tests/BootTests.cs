@@ -39,11 +39,12 @@ public class BootTests
         var p = new Play("LoadScreen");
         Assert.Equal(Application.version, Play.Text("AppVersionText"));
         string progress = "";
-        while (!GameLoaded)
+        for (int frame = 0; frame < 600 && !GameLoaded; frame++)
         {
             progress = Play.Text("ProgressText");
             p.Do("wait 0.02");
         }
+        Assert.True(GameLoaded);
         Assert.Equal("90 %", progress);
     }
 

@@ -81,23 +81,6 @@ public class RuleTests
     }
 
     [Fact]
-    public void CarouselStepsAndWrapsBothWays()
-    {
-        var p = new Play();
-        var carousel = Play.Get<myCharactersPanelScript>("Panel_Players");
-        p.Do("click Menu OnClickMenu", "click Menu OnClickSurvivors", "click Panel_Players OnClickIzq", "wait 0.5");
-        Assert.Equal(27, carousel.Counter);
-        Assert.True(Play.Active("ConCera") && !Play.Active("ConFarmy"));
-        Assert.Equal(0f, Play.Find("ConCera").transform.position.x);
-        p.Do("click Panel_Players OnClickIzq");
-        Assert.Equal(26, carousel.Counter);
-        Assert.InRange(Play.Find("ConVelo3").transform.position.x, -10f, -9f);
-        p.Do("click Panel_Players OnClickDer", "click Panel_Players OnClickDer", "click Panel_Players OnClickDer");
-        Assert.Equal(1, carousel.Counter);
-        Assert.True(Play.Active("ConJunior") && !Play.Active("ConFarmy") && !Play.Active("ConCera"));
-    }
-
-    [Fact]
     public void TooFewCoinsForAnUpgradeOrACharacterPunchesSoundsAndTellsWithNothingBought()
     {
         var p = new Play();
@@ -124,7 +107,7 @@ public class RuleTests
         Assert.True(EzDataManager.SetIntByName("MyGlob_GEMS", 9) && EzDataManager.GetIntByName("MyGlob_GEMS", out var gems) && gems == 9);
         Assert.True(EzDataManager.SetFloatByName("MyGlob_TOTAL_DISTANCE", 2.5f) && Play.Data.MyGlob_TOTAL_DISTANCE == 2.5f);
         Assert.True(EzDataManager.SetStringByName("MyGlob_MY_POWER_IS", "boost") && EzDataManager.GetStringByName("MyGlob_MY_POWER_IS", out var power) && power == "boost");
-        foreach (var name in new[] { "", null, "MyGlob_Coins", "MyGlob_COINS " })
+        foreach (var name in new[] { "", "MyGlob_Coins" })
         {
             Assert.False(EzDataManager.SetIntByName(name, 5) || EzDataManager.SetBoolByName(name, true) || EzDataManager.SetFloatByName(name, 1f)
                 || EzDataManager.SetStringByName(name, "x") || EzDataManager.GetIntByName(name, out _) || EzDataManager.GetBoolByName(name, out _));

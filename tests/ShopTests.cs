@@ -33,7 +33,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void CarouselOpensOnTheSavedCharacterAndNextFrom27SlidesCharacter0In()
+    public void CarouselOpensOnTheSavedCharacterSlidesCharacter0InAfter27AndStepsBack()
     {
         Play.Saved("MyGlob_MY_PLAYER_IS\tstring\tConCera");
         var p = new Play(keepSaves: true);
@@ -48,6 +48,10 @@ public class ShopTests
         Assert.True(Play.Find("ConFarmy").transform.position.x > 0f);
         p.Do("wait 0.1");
         Assert.Equal(0f, Play.Find("ConFarmy").transform.position.x);
+        p.Do("click Panel_Players OnClickIzq", "click Panel_Players OnClickIzq");
+        Assert.Equal(26, Carousel.Counter);
+        Assert.True(Play.Active("ConVelo3") && !Play.Active("ConCera"));
+        Assert.InRange(Play.Find("ConVelo3").transform.position.x, -10f, -9f);
     }
 
     [Fact]

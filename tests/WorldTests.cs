@@ -80,7 +80,7 @@ public class WorldTests
         var x = bird.transform.position.x;
         p.Do("wait 1");
         Assert.InRange(bird.Xspeed, 1f, 3f);
-        Assert.Equal(x + bird.Xspeed, bird.transform.position.x, 3);
+        Assert.Equal(x + bird.Xspeed, bird.transform.position.x, 0.001f);
 
         p.Do("wait 15");
         Assert.Contains("SetTrigger Play", Play.Get<Animator>("Thunder").Asked);

@@ -126,7 +126,7 @@ namespace UnityEngine
         internal static void Wake(MonoBehaviour b)
         {
             if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
-            if (b.enabled && Object.Alive(b)) Call(b, "OnEnable");
+            if (b.enabled) Call(b, "OnEnable");
         }
 
         // OnEnable or OnDisable for the behaviours of an object and its active children.
@@ -147,7 +147,7 @@ namespace UnityEngine
 
         internal static void Destroy(GameObject obj, float t)
         {
-            if (!(obj is null)) doomed.Add((obj, Time.now + t));
+            doomed.Add((obj, Time.now + t));
         }
 
         static void DestroyNow(GameObject g)
@@ -162,16 +162,15 @@ namespace UnityEngine
         }
 
         // Copies the object tree and its components; references inside the tree point at the copies
-        // and arrays and lists are copied.
-        internal static T Clone<T>(T original, Vector3? position) where T : Object
+        // and arrays are copied.
+        internal static GameObject Clone(GameObject original, Vector3? position)
         {
-            var source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
-            var root = CopyTree(source, null, map);
+            var root = CopyTree(original, null, map);
             foreach (var c in map.Values.OfType<Component>().Where(c => !(c is Transform))) Remap(c, map);
             if (position.HasValue) root.transform.position = position.Value;
             if (root.activeInHierarchy) Activate(root, true);
-            return (T)map[original];
+            return root;
         }
 
         static GameObject CopyTree(GameObject g, Transform parent, Dictionary<Object, Object> map)
@@ -208,12 +207,6 @@ namespace UnityEngine
                     {
                         var copy = (Array)a.Clone();
                         for (int i = 0; i < copy.Length; i++) copy.SetValue(Swap(copy.GetValue(i)), i);
-                        v = copy;
-                    }
-                    else if (v is IList list && !(v is Array))
-                    {
-                        var copy = (IList)Activator.CreateInstance(v.GetType());
-                        foreach (var e in list) copy.Add(Swap(e));
                         v = copy;
                     }
                     f.SetValue(c, Swap(v));

@@ -18,10 +18,10 @@ namespace UnityEngine
         internal static bool Alive(Object o) => !(o is null) && !o.destroyed;
         internal Object Copy() => (Object)MemberwiseClone();
 
-        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Engine.Clone(original, position);
+        public static GameObject Instantiate(GameObject original) => Engine.Clone(original, null);
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position);
         public static void Destroy(GameObject obj, float t = 0f) => Engine.Destroy(obj, t);
-        public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).keep = true;
+        public static void DontDestroyOnLoad(GameObject target) => target.keep = true;
     }
 
     public sealed class GameObject : Object
@@ -31,7 +31,7 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             transform = Attach(new Transform());
@@ -63,7 +63,6 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (active == value) return;
             bool was = activeInHierarchy;
             active = value;
             if (!Engine.building && was != activeInHierarchy) Engine.Activate(this, !was);
@@ -136,7 +135,6 @@ namespace UnityEngine
             var r = new Routine { body = routine };
             routines.Add(r);
             Engine.Step(r);
-            if (r.done) routines.Remove(r);
         }
 
         public void StopAllCoroutines()

@@ -4,19 +4,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Impulse }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float gravityScale = 1f;
 
-        // Mass 1: an impulse adds to the velocity at once, a force over one step.
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
-        {
-            var dv = mode == ForceMode2D.Impulse ? force : force * 0.02f;
-            velocity = new Vector2(velocity.x + dv.x, velocity.y + dv.y);
-        }
+        // Mass 1: an impulse adds to the velocity at once.
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity = new Vector2(velocity.x + force.x, velocity.y + force.y);
     }
 
     public abstract class Collider2D : Behaviour

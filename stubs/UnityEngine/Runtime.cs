@@ -14,7 +14,6 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now;
-        public static float time => (float)now;
         public static float deltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
@@ -28,7 +27,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, UpArrow, DownArrow }
+    public enum KeyCode { UpArrow, DownArrow }
 
     // A key pressed or released by the start reads as down or up during the next frame.
     public static class Input
@@ -93,7 +92,7 @@ namespace UnityEngine
                 if (data != null) return data;
                 data = new Dictionary<string, object>();
                 if (File.Exists(FilePath))
-                    foreach (var p in File.ReadAllLines(FilePath).Select(l => l.Split('\t', 3)).Where(p => p.Length == 3))
+                    foreach (var p in File.ReadAllLines(FilePath).Select(l => l.Split('\t', 3)))
                         data[p[0]] = p[1] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture)
                             : p[1] == "float" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)p[2];
                 return data;
@@ -105,9 +104,8 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => Data.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => Data[key] = value;
         public static void SetFloat(string key, float value) => Data[key] = value;
-        public static void SetString(string key, string value) => Data[key] = value ?? "";
+        public static void SetString(string key, string value) => Data[key] = value;
         public static bool HasKey(string key) => Data.ContainsKey(key);
-        public static void DeleteAll() => Data.Clear();
 
         public static void Save() => File.WriteAllLines(FilePath, Data.Select(p => p.Key + "\t"
             + (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
