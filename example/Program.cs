@@ -25,7 +25,8 @@ public static class Program
 public static class Commands
 {
     /// <summary>
-    /// click OBJECT METHOD [ARG], press KEY, release KEY (a frame follows each), wait SECONDS, show, quit.
+    /// click OBJECT METHOD [ARG], press KEY, release KEY (a frame follows each), focus off|on, wait SECONDS,
+    /// show, quit.
     /// </summary>
     public static void Execute(string line, TextWriter output)
     {
@@ -37,6 +38,7 @@ public static class Commands
             case "click" when w.Length >= 3:
                 var target = Engine.Objects.FirstOrDefault(g => g.name == w[1]);
                 if (target == null) output.WriteLine("no object " + w[1]);
+                else if (w[2] == "SetActive") target.SetActive(w.Length > 3 && bool.TryParse(w[3], out var on) && on);
                 else target.SendMessage(w[2], w.Length > 3 ? w[3] : null);
                 Engine.Frame();
                 break;
@@ -44,6 +46,10 @@ public static class Commands
                 if (w[0] == "press") Engine.Press(key);
                 else Engine.Release(key);
                 Engine.Frame();
+                break;
+            case "focus" when w.Length == 2 && (w[1] == "off" || w[1] == "on"):
+                Engine.Broadcast("OnApplicationFocus", w[1] == "on");
+                Engine.Broadcast("OnApplicationPause", w[1] == "off");
                 break;
             case "wait" when w.Length == 2 && float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds):
                 for (int i = (int)Math.Round(seconds * 60); i > 0 && !Engine.Quitting; i--) Engine.Frame();

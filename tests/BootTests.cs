@@ -73,10 +73,11 @@ public class BootTests
         Assert.Equal((1234, 56, 789f, 4321.5f), (d.MyGlob_COINS, d.MyGlob_GEMS, d.MyGlob_SCORE_DISTANCE, d.MyGlob_TOTAL_DISTANCE));
         Assert.Equal(("ConVelo3", true, true, 4), (d.MyGlob_MY_PLAYER_IS, d.MyGlob_DINO_VELO3, d.MyGlob_MUSIC, d.MyGlob_POWER_COINMAGNET));
 
-        foreach (var (command, coins) in new[] { ("click EzDataManager OnApplicationPause True", 1), ("click EzDataManager OnApplicationFocus False", 2), ("quit", 3) })
+        foreach (var (send, coins) in new (System.Action, int)[] { (() => Engine.Broadcast("OnApplicationPause", true), 5),
+            (() => Engine.Broadcast("OnApplicationFocus", false), 6), (() => p.Do("quit"), 7) })
         {
             Play.Data.MyGlob_COINS = coins;
-            p.Do(command);
+            send();
             Assert.Contains("MyGlob_COINS\tint\t" + coins, Play.SavedText);
         }
     }

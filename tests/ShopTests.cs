@@ -141,7 +141,7 @@ public class ShopTests
         Assert.DoesNotContain("leaderboard", p.Do("click Menu OnClickLeader"));
         Assert.True(GameServices.IsInitialized());
         Assert.Contains("1. " + Social.localUser.userName + " 1234", p.Do("click Menu OnClickLeader"));
-        p.Do("click Panel_Leaderboard Start");
+        p.Do("click Panel_Leaderboard SetActive true");
         Assert.Equal(("myLeader", "1", "1234", Social.localUser.userName),
             (Play.Text("LeaderboardName"), Play.Text("MyRank"), Play.Text("MyScore"), Play.Text("MyName")));
     }

@@ -44,6 +44,8 @@ namespace UnityEngine
         }
 
         public static void Press(KeyCode key) => Input.Press(key, true);
+        // What the engine sends every running behaviour when the game loses or regains focus.
+        public static void Broadcast(string methodName, bool value) => Behaviours(true).ForEach(b => Call(b, methodName, value));
         public static void Release(KeyCode key) => Input.Press(key, false);
 
         internal static AsyncOperation RequestLoad(string name)
@@ -237,15 +239,18 @@ namespace UnityEngine
             }
             if (m == null) return;
             var ps = m.GetParameters();
-            object[] args = null;
-            if (ps.Length == 1)
+            try
             {
-                var type = ps[0].ParameterType;
-                args = new[] { value == null ? (type.IsValueType ? Activator.CreateInstance(type) : null)
-                    : type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type, CultureInfo.InvariantCulture) };
+                object[] args = null;
+                if (ps.Length == 1)
+                {
+                    var type = ps[0].ParameterType;
+                    args = new[] { value == null ? (type.IsValueType ? Activator.CreateInstance(type) : null)
+                        : type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type, CultureInfo.InvariantCulture) };
+                }
+                m.Invoke(b, args);
             }
-            try { m.Invoke(b, args); }
-            catch (TargetInvocationException e) { Report(e.InnerException); }
+            catch (Exception e) { Report(e is TargetInvocationException t ? t.InnerException : e); }
         }
 
         static void Report(Exception e)
