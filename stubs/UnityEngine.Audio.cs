@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's audio mixer (UnityEngine.Audio): it records what it was asked;
+// Stand-in for the Unity engine's audio mixer (UnityEngine.Audio): it keeps the volumes it was set;
 // nothing is heard.
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@
 // physics, Update, coroutines, Invoke, LateUpdate), Instantiate and Destroy. Engine is the host's
 // handle on it: the start registers its scenes here and runs the frames.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -44,9 +43,10 @@ namespace UnityEngine
         }
 
         public static void Press(KeyCode key) => Input.Press(key, true);
+        public static void Release(KeyCode key) => Input.Press(key, false);
+
         // What the engine sends every running behaviour when the game loses or regains focus.
         public static void Broadcast(string methodName, bool value) => Behaviours(true).ForEach(b => Call(b, methodName, value));
-        public static void Release(KeyCode key) => Input.Press(key, false);
 
         internal static AsyncOperation RequestLoad(string name)
         {
