@@ -22,16 +22,15 @@ public class LoadScreenScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Progress is read once, straight after the load starts, so the slider and text are not
-    /// updated inside the loop.
+    /// Progress is read each frame until the load is done, so the slider and text follow it.
     /// </summary>
     public IEnumerator LoadScene()
     {
         AsyncLoad = SceneManager.LoadSceneAsync(SceneName);
-        SliderGO.value = AsyncLoad.progress;
-        ProgressTextGO.text = (AsyncLoad.progress * 100f).ToString() + " %";
         while (!AsyncLoad.isDone)
         {
+            SliderGO.value = AsyncLoad.progress;
+            ProgressTextGO.text = (AsyncLoad.progress * 100f).ToString() + " %";
             yield return null;
         }
     }

@@ -118,7 +118,9 @@ public class myHaunterMotorScript : MonoBehaviour
 	{
 		IsMoving = false;
 		IsOnPosition = false;
-		// Stopping the coroutines ends the repeating attack loop before the crash move.
+		// Stopping the coroutines and timed calls ends the attack loop, and one still to start, before
+		// the crash move.
+		CancelInvoke();
 		StopAllCoroutines();
 		LeanTween.move(gameObject, Transform_RexCrashFinalPos, 2f);
 		LeanTween.move(gameObject, Transform_RexCrashFinalPos, 2f).setOnComplete(DeadWait);

@@ -41,6 +41,11 @@ public class myLeaderboard : MonoBehaviour
 	public void SettingMyScore(string leaderboardName, IScore score)
 	{
 		Text_LeaderboardName.text = leaderboardName;
+		// A player with no score on the board yet gets none back, so there is no rank to show.
+		if (score == null)
+		{
+			return;
+		}
 		Text_MyRank.text = score.rank.ToString();
 		Text_MyScore.text = score.value.ToString();
 		// ArrayUsers must have at least one slot. Slot 0 is overwritten with the local player's id

@@ -1,6 +1,7 @@
 using Ez.Pooly;
 
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -32,6 +33,7 @@ public class myPlayerColliderScript : MonoBehaviour
 	public int MyPowerLevel;
 	public float MyPowerDurationTime;
 	public string MyPowerString = string.Empty;
+	private readonly Dictionary<string, int> PowerPickups = new Dictionary<string, int>();
 	public myPlayerMotorScript myPlayerMotorScript;
 	public myStoreScript myStoreScript;
 
@@ -161,9 +163,11 @@ public class myPlayerColliderScript : MonoBehaviour
     public IEnumerator WaitPowerTime()
     {
         // The power is read when the timer starts, so a newer pickup cannot change which power this
-        // timer switches off.
+        // timer switches off; a newer pickup of the same power renews it, and only its timer ends it.
         string power = this.MyPowerString;
+        int pickup = PowerPickups[power] = (PowerPickups.TryGetValue(power, out int before) ? before : 0) + 1;
         yield return new WaitForSeconds(this.MyPowerDurationTime);
+        if (PowerPickups[power] != pickup) { yield break; }
         switch (power)
         {
             case "shield":

@@ -440,6 +440,8 @@ public class myPlayerMotorScript : MonoBehaviour
         IsSliding = false;
         IsStopped = false;
         HeadstartBool = false;
+        // A slide, ended by the death or the restart, gives back its body and animation.
+        OnSlideOff();
         // The last run's timers and fall gravity end here, so they cannot reach the next run.
         StopAllCoroutines();
         CancelInvoke();
@@ -473,6 +475,8 @@ public class myPlayerMotorScript : MonoBehaviour
         IsSliding = false;
         IsStopped = false;
         HeadstartBool = false;
+        // A slide that the death ended gives back its body and animation.
+        OnSlideOff();
         IsMoving = true;
         // Revival restarts at a fixed 5.5 rather than SpeedToSet or the speed at death.
         Speed = 5.5f;

@@ -47,6 +47,8 @@ public class myResetCoinsJumpScript : MonoBehaviour
     {
         foreach (GameObject oneCoin in CoinsGOArray)
         {
+            // Slots past the child count stay empty.
+            if (oneCoin == null) { continue; }
             oneCoin.transform.localPosition = CoinsV3Array[System.Array.IndexOf(CoinsGOArray, oneCoin)];
         }
     }

@@ -5,7 +5,7 @@ using EasyMobile;
 
 /// <summary>
 /// Music and sound toggles drive mixer volumes; the check objects are shown when a channel is
-/// muted.
+/// audible.
 /// </summary>
 public class mySettingsScript : MonoBehaviour
 {
@@ -15,8 +15,8 @@ public class mySettingsScript : MonoBehaviour
 	
 	public void Start ()
 	{
-        // A true flag hides the check, so true means the channel is audible in this screen's
-        // terms.
+        // A true flag means muted, as the title screen sets the mixer (-80 dB), and hides the
+        // check.
         if (EzDataManager.Instance.MyGlob_MUSIC == true)
         {
             MusicCheck.SetActive(false);

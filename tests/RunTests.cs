@@ -138,6 +138,13 @@ public class RunTests
         Assert.True(Play.Motor.IsNitro && !Play.Motor.IsDead);
         p.Do("wait 0.5");
         Assert.False(Play.Motor.IsNitro);
+
+        // A second shield renews the first: the first one's timer ends neither it nor invincibility.
+        Play.Spawn("Shield", 2f, 1.7f);
+        p.Do("wait 5");
+        Play.Spawn("Shield", 2f, 1.7f);
+        p.Do("wait 5.5");
+        Assert.True(Play.Active("ShieldOn") && Play.Hits.ImInvincible && !Play.Motor.IsDead);
     }
 
     [Fact]
@@ -186,8 +193,9 @@ public class RunTests
         Assert.Equal((0f, x), (Time.timeScale, Play.Runner.x));
         p.Do("click Menu OnClickPauseContinue", "wait 0.5");
         Assert.True(Play.Runner.x > x && !Play.Active("Panel_Pause"));
-        p.Do("click Menu OnClickPause", "click Menu OnClickPauseRestart");
+        p.Do("press Down", "wait 0.1", "click Menu OnClickPause", "click Menu OnClickPauseRestart");
         Assert.Equal((1f, -2.8f), (Time.timeScale, Play.Runner.x));
+        Assert.Equal((0.6f, "SetBool Slide False"), (Play.Motor.CircleCollider2D.radius, Play.Motor.TheAnimator.Asked.Last(a => a.StartsWith("SetBool Slide"))));
         Assert.True(Play.Active("Panel_PlayMode") && !Play.Motor.IsMoving);
         p.Do("wait 3.5", "click Menu OnClickPause", "click Menu OnClickPauseMainMenu");
         Assert.True(Play.Active("Panel_TapToStart") && !Play.Active("Panel_PlayMode"));
@@ -216,10 +224,13 @@ public class RunTests
     {
         var p = new Play();
         Play.Data.MyGlob_GEMS = 5;
-        p.Do("click Menu OnClickStart", "wait 4");
+        p.Do("click Menu OnClickStart", "wait 4", "press Down");
         p.Crash();
         Assert.True(Play.Motor.IsDead);
         Assert.False(Play.Get<CameraMotorScript>("Camera").IsOnPosition || Play.Get<myHaunterMotorScript>("Rex").IsMoving);
+        // The attack loop that was still to start when the runner crashed does not start after it.
+        p.Do("wait 4.5");
+        Assert.DoesNotContain(Rex.Asked, a => a == "SetTrigger rBite" || a == "SetTrigger rHead" || a == "SetTrigger rRoar");
         Assert.True(Play.Active("Panel_Resurrect"));
         Assert.Equal("2", Play.Text("GemsToResuText"));
         Assert.True(Play.Get<Button>("B_Resurrect").interactable);
@@ -232,6 +243,7 @@ public class RunTests
         p.Do("wait 0.1");
         Assert.False(Play.Motor.IsDead || Play.Active("Panel_CountDown"));
         Assert.InRange(Play.Runner.x, x, x + 0.2f);
+        Assert.Equal((0.6f, "SetBool Slide False"), (Play.Motor.CircleCollider2D.radius, Play.Motor.TheAnimator.Asked.Last(a => a.StartsWith("SetBool Slide"))));
 
         p.Crash();
         Assert.Contains("rewarded video ad shown", p.Do("click Menu OnClickResuVideo", "wait 3.1"));
