@@ -8,6 +8,8 @@ public class RunTests
 {
     static Vector3 At(string name) => Play.Find(name).transform.position;
     static Animator Rex => Play.Get<Animator>("Rex");
+    static bool Attack(string asked) => asked == "SetTrigger rBite" || asked == "SetTrigger rHead" || asked == "SetTrigger rRoar";
+    static (float, string) SlideBody => (Play.Motor.CircleCollider2D.radius, Play.Motor.TheAnimator.Asked.Last(a => a.StartsWith("SetBool Slide")));
 
     [Fact]
     public void StartZeroesTheHudThenRunnerCameraDinosaurAndSpawnersStartInTurn()
@@ -32,7 +34,7 @@ public class RunTests
         Assert.Single(Play.Clones("EnemyDino"));
         Play.Hits.ImInvincible = true;
         p.Do("wait 5");
-        Assert.Contains(Rex.Asked, a => a == "SetTrigger rBite" || a == "SetTrigger rHead" || a == "SetTrigger rRoar");
+        Assert.Contains(Rex.Asked, Attack);
     }
 
     [Fact]
@@ -195,7 +197,7 @@ public class RunTests
         Assert.True(Play.Runner.x > x && !Play.Active("Panel_Pause"));
         p.Do("press Down", "wait 0.1", "click Menu OnClickPause", "click Menu OnClickPauseRestart");
         Assert.Equal((1f, -2.8f), (Time.timeScale, Play.Runner.x));
-        Assert.Equal((0.6f, "SetBool Slide False"), (Play.Motor.CircleCollider2D.radius, Play.Motor.TheAnimator.Asked.Last(a => a.StartsWith("SetBool Slide"))));
+        Assert.Equal((0.6f, "SetBool Slide False"), SlideBody);
         Assert.True(Play.Active("Panel_PlayMode") && !Play.Motor.IsMoving);
         p.Do("wait 3.5", "click Menu OnClickPause", "click Menu OnClickPauseMainMenu");
         Assert.True(Play.Active("Panel_TapToStart") && !Play.Active("Panel_PlayMode"));
@@ -230,7 +232,7 @@ public class RunTests
         Assert.False(Play.Get<CameraMotorScript>("Camera").IsOnPosition || Play.Get<myHaunterMotorScript>("Rex").IsMoving);
         // The attack loop that was still to start when the runner crashed does not start after it.
         p.Do("wait 4.5");
-        Assert.DoesNotContain(Rex.Asked, a => a == "SetTrigger rBite" || a == "SetTrigger rHead" || a == "SetTrigger rRoar");
+        Assert.DoesNotContain(Rex.Asked, Attack);
         Assert.True(Play.Active("Panel_Resurrect"));
         Assert.Equal("2", Play.Text("GemsToResuText"));
         Assert.True(Play.Get<Button>("B_Resurrect").interactable);
@@ -243,7 +245,7 @@ public class RunTests
         p.Do("wait 0.1");
         Assert.False(Play.Motor.IsDead || Play.Active("Panel_CountDown"));
         Assert.InRange(Play.Runner.x, x, x + 0.2f);
-        Assert.Equal((0.6f, "SetBool Slide False"), (Play.Motor.CircleCollider2D.radius, Play.Motor.TheAnimator.Asked.Last(a => a.StartsWith("SetBool Slide"))));
+        Assert.Equal((0.6f, "SetBool Slide False"), SlideBody);
 
         p.Crash();
         Assert.Contains("rewarded video ad shown", p.Do("click Menu OnClickResuVideo", "wait 3.1"));
